@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CursorChange
+public partial class CursorChange
 {
 
     public Texture2D cursor0;

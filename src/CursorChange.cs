@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A plain class, not a component, so Start is never called by Unity.
 /// </summary>
-public class CursorChange 
+public partial class CursorChange 
 {
     void Start()
     {
@@ -11,40 +11,11 @@ public class CursorChange
     }
 
 
-    public void ChangeGfx(string name)
-    {
-
-        // Loads the texture from Resources/cursors by name; the hotspot is the top-left corner.
-        Cursor.SetCursor(Resources.Load<Texture2D>("cursors/" + name), Vector2.zero, CursorMode.ForceSoftware);
-
-    }
-
-    public void TakeCursor()
-    {
-        Cursor.SetCursor(Resources.Load<Texture2D>("cursors/cur1"), Vector2.zero, CursorMode.ForceSoftware);
-    }
-
-    public void LookCursor()
-    {
-        Cursor.SetCursor(Resources.Load<Texture2D>("cursors/cur2"), Vector2.zero, CursorMode.ForceSoftware);
-    }
-    public void UseCursor()
-    {
-        Cursor.SetCursor(Resources.Load<Texture2D>("cursors/cur5"), Vector2.zero, CursorMode.ForceSoftware);
-    }
-
     public void ChangeGfxInventory(Texture2D image)
     {
 
 
         Cursor.SetCursor(image, new Vector2(0,0), CursorMode.ForceSoftware);
-
-    }
-
-    public void ResetCursor()
-    {
-       
-        ResInv();
 
     }
 

@@ -19,7 +19,7 @@ public static class PlaySound
     }
 
 
-    public static void PlayBagSound(float volume)
+    public static void PlayBagSound(float volume = 1f)
     {
 
         // The upper bound is exclusive, so only barter_00 or barter_01 plays.
