@@ -27,14 +27,14 @@ public class GameSettings {
 
     /// <summary>
     /// A missing or malformed file throws here. This also copies the language into GameData and
-    /// applies master volume from the current GameData.settings, not from the loaded copy.
+    /// applies the loaded master volume to the listener.
     /// </summary>
     public GameSettings   LoadSettings()
     {
         GameSettings tmp;
         tmp = JsonUtility.FromJson<GameSettings>(File.ReadAllText(Application.persistentDataPath + "/gamesettings.txt"));
         GameData.language = tmp.language;
-        SetVolumeSetting();
+        AudioListener.volume = tmp.masterVolume * 0.1f;
         return tmp;
     }
 

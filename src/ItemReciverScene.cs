@@ -32,18 +32,18 @@ public class ItemReciverScene : MonoBehaviour, IPointerClickHandler
     {
         if (GameData.itemInHand != null)
         {
+            string held = GameData.itemInHand.itemtName;
             for (int i = 0; i < reciveItemName.Length; i++)
             {
                 // A match does not break the loop, so a name listed twice fires its actions once
                 // for each index.
-                if (reciveItemName[i] == GameData.itemInHand.itemtName)
+                if (reciveItemName[i] == held)
                 {
                     if (!dontDestroyItem)
                     {
-                        MainFunction.RemoveGameItem(GameData.itemInHand.itemtName);
+                        MainFunction.RemoveGameItem(held);
                     }
-                    // The hand is cleared inside the loop, so a later pass dereferences a null
-                    // itemInHand if the list has more names after the match.
+                    // The held name was kept before the loop, since the hand is cleared here.
                     GameData.itemInHand = null;
                     MainFunction.cursor.ResetCursor();
 

@@ -232,8 +232,8 @@ public class MainFunction
     public static void SetMusicVolume(float vol)
     {
 
-        // vol is scaled by the 0 to 10 music setting, so 0.1 with a setting of 6 gives 0.6.
-        GameObject.Find("MusicPlayer").GetComponent<AudioSource>().volume = vol * GameData.settings.musicVolume;
+        // vol is scaled by the 0 to 10 music setting, so 1 with a setting of 6 gives 0.6.
+        GameObject.Find("MusicPlayer").GetComponent<AudioSource>().volume = vol * GameData.settings.musicVolume * 0.1f;
 
     }
     //steam function

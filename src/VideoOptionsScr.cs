@@ -61,14 +61,15 @@ public class VideoOptionsScr : MonoBehaviour
     }
    
     /// <summary>
-    /// Snapshot of width, height and full screen mode; oldCount is set separately when settings are
-    /// applied.
+    /// Snapshot of width, height, full screen mode and the list index of that size, so a rollback
+    /// can show the old entry.
     /// </summary>
     public void GetCurrentScreenPar()
     {
         oldSetts = new OldSettings();
         oldSetts.prevScreenSize = new int[] { Screen.width, Screen.height };
         oldSetts.previusScreenMode = Screen.fullScreen;
+        oldSetts.oldCount = System.Array.FindIndex(resA, r => r.width == Screen.width && r.height == Screen.height);
 
 
     }
@@ -87,8 +88,6 @@ public class VideoOptionsScr : MonoBehaviour
 
     public void ApllyVideoSettings()
     {
-        // Keeps the list index so a rollback can show the old entry.
-        oldSetts.oldCount = resCount;
 
         Resolution r = new Resolution();
         r = resA[resCount];
@@ -227,6 +226,8 @@ public class VideoOptionsScr : MonoBehaviour
         public void GetVideoParametrs()
         {
             resXY = new int[] { Screen.width, Screen.height };
+            sRes.width = Screen.width;
+            sRes.height = Screen.height;
             fullScreenM = Screen.fullScreen;
 
             
@@ -249,8 +250,6 @@ public class VideoOptionsScr : MonoBehaviour
         StartVideoSettings s = new StartVideoSettings();
         s.GetVideoParametrs();
 
-        // sRes is never filled by GetVideoParametrs, so the default Resolution is what gets
-        // stored.
         GameData.settings.resolution = s.sRes;
         GameData.settings.fullScreen = s.fullScreenM;
 

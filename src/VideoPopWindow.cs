@@ -86,5 +86,6 @@ public class VideoPopWindow : MonoBehaviour
     }
     public void ResetButtonFocus()
     {
+        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(null);
     }
 }

@@ -88,6 +88,7 @@ namespace UnityEngine
                     p.target.GetType().GetMethod(p.method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p.target, null);
             }
             DestroyQueued();
+            Screen.ApplyPending();
             keysDown.Clear();
             buttonsDown.Clear();
         }

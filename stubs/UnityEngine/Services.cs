@@ -111,6 +111,7 @@ namespace UnityEngine
         {
             resolutions = new[] { Mode(1280, 720), Mode(1600, 900), Mode(1920, 1080) };
             SetResolution(1920, 1080, true);
+            ApplyPending();
         }
 
         static Resolution Mode(int w, int h) { return new Resolution { width = w, height = h, refreshRate = 60 }; }
@@ -119,11 +120,19 @@ namespace UnityEngine
 
         public static void SetResolution(int w, int h, bool full) { SetResolution(w, h, full, 60); }
 
+        /// <summary>As in Unity, the switch happens when the current frame is finished.</summary>
         public static void SetResolution(int w, int h, bool full, int preferredRefreshRate)
         {
-            width = w;
-            height = h;
-            fullScreen = full;
+            pending = (w, h, full);
+        }
+
+        static (int w, int h, bool full)? pending;
+
+        internal static void ApplyPending()
+        {
+            if (pending == null) return;
+            (width, height, fullScreen) = pending.Value;
+            pending = null;
         }
     }
 
