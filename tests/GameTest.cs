@@ -50,6 +50,39 @@ public abstract class GameTest : IDisposable
         return Make(name, parent).AddComponent<T>();
     }
 
+    /// <summary>The inventory bar with its slots and the item window, as the game scene holds them.</summary>
+    protected static InventoryUi Bar(int slots = 3)
+    {
+        GameObject bar = Make("inventory", null, false);
+        var ui = bar.AddComponent<InventoryUi>();
+        (ui.left, ui.right) = (Add<UnityEngine.UI.Button>("left", bar), Add<UnityEngine.UI.Button>("right", bar));
+        for (int i = 0; i < slots; i++)
+        {
+            GameObject slot = Make("slot" + i, bar);
+            slot.AddComponent<UnityEngine.UI.Image>();
+            ui.slots.Add(slot.AddComponent<SlotUi>());
+        }
+        bar.SetActive(true);
+        var window = Make("ItemWindow").AddComponent<ItemWindow>();
+        window.itemImage = Add<UnityEngine.UI.Image>("panel", window.gameObject);
+        window.itemText = Add<UnityEngine.UI.Text>("text", window.itemImage.gameObject);
+        window.itemImage.gameObject.SetActive(false);
+        return ui;
+    }
+
+    /// <summary>The locations under GameScene; only the one named active is shown.</summary>
+    protected static GameObject Locations(string active, params string[] names)
+    {
+        GameObject root = Make("GameScene");
+        foreach (string n in names) Make(n, root, n == active);
+        return root;
+    }
+
+    protected static GameItem Item(string name)
+    {
+        return new GameItem { itemtName = name, itemSpriteS = name, bigSpriteS = name };
+    }
+
     /// <summary>The SFX object every effect plays through.</summary>
     protected static AudioSource Sfx()
     {

@@ -53,11 +53,15 @@ namespace UnityEngine
 
         public static void SetMousePosition(Vector3 position) { Input.mousePosition = position; }
 
-        /// <summary>Keeps a prefab made in the editor under its Resources path; it leaves the scene.</summary>
+        /// <summary>
+        /// Keeps a prefab made in the editor under its Resources path. Build it inactive: it leaves
+        /// the scene and becomes an active asset without running any script.
+        /// </summary>
         public static void RegisterPrefab(string path, GameObject prefab)
         {
             foreach (GameObject go in prefab.transform.Tree()) objects.Remove(go);
             prefab.isAsset = true;
+            prefab.active = true;
             prefabs[path] = prefab;
         }
 
@@ -176,7 +180,7 @@ namespace UnityEngine
             map[source] = copy;
             foreach (Component c in source.components)
             {
-                var nc = (Component)System.Activator.CreateInstance(c.GetType());
+                var nc = NewComponent(c.GetType());
                 nc.owner = copy;
                 copy.components.Add(nc);
                 map[c] = nc;
@@ -189,6 +193,33 @@ namespace UnityEngine
             if (parent != null) to.SetParent(parent);
             foreach (Transform child in from.children) CopyTree(child.gameObject, to, map);
             return copy;
+        }
+
+        // A script's serialized fields are never null in Unity: strings are empty, arrays and lists
+        // empty, and serializable classes made.
+        internal static Component NewComponent(System.Type type)
+        {
+            var c = (Component)System.Activator.CreateInstance(type);
+            if (c is MonoBehaviour) InitSerialized(c, type, 0);
+            return c;
+        }
+
+        static void InitSerialized(object target, System.Type type, int depth)
+        {
+            foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (f.GetValue(target) != null || f.IsInitOnly) continue;
+                System.Type t = f.FieldType;
+                if (t == typeof(string)) f.SetValue(target, "");
+                else if (t.IsArray) f.SetValue(target, System.Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, System.Activator.CreateInstance(t));
+                else if (depth < 7 && t.IsClass && t.IsSerializable && !typeof(Object).IsAssignableFrom(t) && t.GetConstructor(System.Type.EmptyTypes) != null)
+                {
+                    object value = System.Activator.CreateInstance(t);
+                    InitSerialized(value, t, depth + 1);
+                    f.SetValue(target, value);
+                }
+            }
         }
 
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)

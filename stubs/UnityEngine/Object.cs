@@ -139,7 +139,7 @@ namespace UnityEngine
 
         internal Component AddComponentOfType(System.Type type)
         {
-            var c = (Component)System.Activator.CreateInstance(type);
+            Component c = EngineHost.NewComponent(type);
             c.owner = this;
             components.Add(c);
             if (c is MonoBehaviour mb && activeInHierarchy) mb.Activate();
