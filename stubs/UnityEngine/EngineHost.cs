@@ -213,7 +213,7 @@ namespace UnityEngine
                 if (t == typeof(string)) f.SetValue(target, "");
                 else if (t.IsArray) f.SetValue(target, System.Array.CreateInstance(t.GetElementType(), 0));
                 else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, System.Activator.CreateInstance(t));
-                else if (depth < 7 && t.IsClass && t.IsSerializable && !typeof(Object).IsAssignableFrom(t) && t.GetConstructor(System.Type.EmptyTypes) != null)
+                else if (depth < 7 && t.IsClass && t.IsDefined(typeof(System.SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(t) && t.GetConstructor(System.Type.EmptyTypes) != null)
                 {
                     object value = System.Activator.CreateInstance(t);
                     InitSerialized(value, t, depth + 1);
