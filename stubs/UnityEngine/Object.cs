@@ -24,7 +24,7 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) { return Alive(o); }
 
-        public override bool Equals(object other) { return other is Object o ? this == o : other == null && !Alive(this); }
+        public override bool Equals(object other) { return ReferenceEquals(this, other) || (other == null && !Alive(this)); }
 
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 
