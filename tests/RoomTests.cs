@@ -192,4 +192,37 @@ public class RoomTests : GameTest
         Frames();
         Assert.False(canvas);
     }
+
+    [Fact]
+    public void Doors()
+    {
+        MusicAndVideoPlayer();
+        GameObject monks = Make("monkSounds2");
+        GameObject door = Make("door7", null, false);
+        var collider = door.AddComponent<PolygonCollider2D>();
+        door.AddComponent<DrzwiOpen>().scaleVector = new Vector3(-1, -1, 0);
+        door.SetActive(true);
+        var mech = Add<DrzwiMech>("handle");
+        (mech.drzwiObj, mech.evenReaderObject) = (door, Add<GameEventReader>("reader").gameObject);
+        mech.Run();
+        Assert.False(collider.enabled);
+        Frames(35);
+        Assert.Equal(0.3f, door.transform.localScale.x, 3);
+        Frames(10);
+        Assert.False(monks.activeSelf);
+        Assert.Equal("anim_drzwi", Object.FindObjectOfType<VidPlayerScr>().playerV.clip.name);
+        Assert.False(door);
+        GameObject again = Make("door7", null, false);
+        again.AddComponent<DrzwiOpen>();
+        again.SetActive(true);
+        Frames();
+        Assert.False(again);
+
+        var plate = Add<DoorsNumber>("plate");
+        (plate.infoWindow, plate.roomNumberGfxObject, plate.thisDoorNumber) = (Make("info", null, false), Add<SpriteRenderer>("digits").gameObject, new Sprite { name = "7" });
+        plate.OnPointerEnter(Left);
+        Assert.Equal((true, "7"), (plate.infoWindow.activeSelf, plate.roomNumberGfxObject.GetComponent<SpriteRenderer>().sprite.name));
+        plate.OnPointerExit(Left);
+        Assert.False(plate.infoWindow.activeSelf);
+    }
 }
