@@ -92,7 +92,7 @@ public class OptionsTests : GameTest
         return b;
     }
 
-    void VideoOptions()
+    void BuildVideoOptions()
     {
         Add<EventSystem>("EventSystem");
         GameObject pop = Make("pop", null, false);
@@ -131,9 +131,9 @@ public class OptionsTests : GameTest
     }
 
     [Fact]
-    public void VideoOptions_ApplyAndKeep()
+    public void VideoOptions()
     {
-        VideoOptions();
+        BuildVideoOptions();
         Assert.Equal("1920 x 1080  60 Hz", video.resText.text);
         Assert.Equal("Full screen", video.fulscreenTxt.text);
         Assert.Equal("Apply", video.apply.transform.GetChild(0).GetComponent<Text>().text);
@@ -162,9 +162,9 @@ public class OptionsTests : GameTest
     }
 
     [Fact]
-    public void VideoOptions_NoOrTimeoutRestores()
+    public void VideoOptionsNoOrTimeoutRestores()
     {
-        VideoOptions();
+        BuildVideoOptions();
         VideoButton(false, true, false);
         Apply().noFun.OnPointerClick(Left);
         Frames();
@@ -184,7 +184,7 @@ public class OptionsTests : GameTest
     [Fact]
     public void ResolutionStepsClampAtBothEnds()
     {
-        VideoOptions();
+        BuildVideoOptions();
         VideoButton(true, true, false);
         Assert.Equal("1920 x 1080  60 Hz", video.resText.text);
         VideoButton(false, true, false);

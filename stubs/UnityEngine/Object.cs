@@ -28,8 +28,6 @@ namespace UnityEngine
 
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 
-        public override string ToString() { return name; }
-
         public static void Destroy(Object obj)
         {
             if (Alive(obj)) EngineHost.toDestroy.Add(obj);

@@ -11,19 +11,9 @@ namespace UnityEngine
 
         public static Vector2 operator *(Vector2 v, float d) { return new Vector2(v.x * d, v.y * d); }
 
-        public static bool operator ==(Vector2 a, Vector2 b) { return a.x == b.x && a.y == b.y; }
-
-        public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
-
-        public override bool Equals(object other) { return other is Vector2 v && this == v; }
-
-        public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2; }
-
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-
-        public override string ToString() { return "(" + x + ", " + y + ")"; }
     }
 
     public struct Vector3
@@ -40,17 +30,7 @@ namespace UnityEngine
 
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 
-        public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
-
         public static Vector3 operator *(Vector3 v, float d) { return new Vector3(v.x * d, v.y * d, v.z * d); }
-
-        public static bool operator ==(Vector3 a, Vector3 b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
-
-        public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
-
-        public override bool Equals(object other) { return other is Vector3 v && this == v; }
-
-        public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
 
         /// <summary>Moves from a towards b by t (clamped to 0..1).</summary>
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
@@ -58,8 +38,6 @@ namespace UnityEngine
             t = System.Math.Clamp(t, 0f, 1f);
             return a + (b - a) * t;
         }
-
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Quaternion
@@ -124,8 +102,6 @@ namespace UnityEngine
         public float r, g, b, a;
 
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-
-        public override string ToString() { return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")"; }
     }
 
     public struct Resolution
@@ -165,15 +141,13 @@ namespace UnityEngine
         public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
     }
 
-    public enum KeyCode { None, F5, F8 }
+    public enum KeyCode { F5, F8 }
 
     public enum CursorMode { Auto, ForceSoftware }
 
     [System.AttributeUsage(System.AttributeTargets.Field)]
     public class HeaderAttribute : System.Attribute
     {
-        public readonly string header;
-
-        public HeaderAttribute(string header) { this.header = header; }
+        public HeaderAttribute(string header) { }
     }
 }
