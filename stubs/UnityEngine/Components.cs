@@ -50,7 +50,6 @@ namespace UnityEngine
 
         public void Stop() { playingUntil = -1; }
     }
-
 }
 
 namespace UnityEngine.Events
