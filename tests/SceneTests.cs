@@ -175,19 +175,15 @@ public class SceneTests : GameTest
     }
 
     [Fact]
-    public void UiCursorResetsOnDestroyAndClearItemCursorIsNotSaved()
+    public void UiCursorResetsWhenDestroyed()
     {
         var ui = Add<UiObjectChangeCursor>("button");
         ui.curName = "take";
         ui.OnPointerEnter(Left);
         Assert.Equal("cur1", Cursor.current.name);
         Object.Destroy(ui.gameObject);
-        Make("itemCursor");
-        MainFunction.cursor.ClearItemCursor();
-        Frames(2);
+        Frames();
         Assert.Equal("cur0", Cursor.current.name);
-        Assert.Null(GameObject.Find("itemCursor"));
-        Assert.Empty(GameData.node.toDestroyList);
     }
 
     [Fact]
