@@ -26,14 +26,17 @@ public class MolPuzzle : MonoBehaviour
             }
         }
 
+        List<bool> tL = new List<bool>();
+
         foreach (GemSlot s in slots)
         {
             s.SetContainer();
+            tL.Add(s.container == s.conatinerName);
         }
 
         PlaySound.PlayName("stone_fall", 1);
 
-        if (slots.All(s => s.container == s.conatinerName))
+        if (MainFunction.CheckBoolList(tL))
         {
             MainFunction.AddGameEvent(eventName);
         }
