@@ -99,7 +99,7 @@ namespace UnityEngine
 
         public bool activeSelf { get { return active; } }
 
-        public bool activeInHierarchy
+        internal bool activeInHierarchy
         {
             get { return active && !isAsset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
