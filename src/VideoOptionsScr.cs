@@ -133,6 +133,7 @@ public class VideoOptionsScr : MonoBehaviour
 
 
 
+        fulscreen = oldSetts.previusScreenMode;
         SetScreenModeTxt();
 
 

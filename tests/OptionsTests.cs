@@ -166,10 +166,12 @@ public class OptionsTests : GameTest
     {
         BuildVideoOptions();
         VideoButton(false, true, false);
+        VideoButton(true, false, true);
         Apply().noFun.OnPointerClick(Left);
         Frames();
         Assert.Equal((1920, 1080, true), (Screen.width, Screen.height, Screen.fullScreen));
         Assert.Equal("1920 x 1080  60 Hz", video.resText.text);
+        Assert.Equal("Full screen", video.fulscreenTxt.text);
         Assert.Null(GameObject.Find("pop_vid"));
 
         VideoButton(false, true, false);
