@@ -186,11 +186,11 @@ namespace UnityEngine
                 map[c] = nc;
             }
             Transform from = source.transform, to = copy.transform;
+            if (parent != null) to.SetParent(parent);
             to.localPosition = from.localPosition;
             to.localRotation = from.localRotation;
             to.localScale = from.localScale;
             if (from is RectTransform rf) ((RectTransform)to).sizeDelta = rf.sizeDelta;
-            if (parent != null) to.SetParent(parent);
             foreach (Transform child in from.children) CopyTree(child.gameObject, to, map);
             return copy;
         }
