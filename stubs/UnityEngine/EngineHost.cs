@@ -89,7 +89,7 @@ namespace UnityEngine
                 if (p.due > now + 1e-6) continue;
                 invokes.Remove(p);
                 if (p.target && p.target.gameObject.activeInHierarchy)
-                    p.target.GetType().GetMethod(p.method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p.target, null);
+                    p.target.Call(p.method);
             }
             DestroyQueued();
             Screen.ApplyPending();

@@ -205,7 +205,9 @@ namespace UnityEngine
             MethodInfo m = null;
             for (System.Type t = GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
                 m = t.GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null);
-            m?.Invoke(this, null);
+            // As in Unity, a script's exception is logged and the engine goes on with the next call.
+            try { m?.Invoke(this, null); }
+            catch (TargetInvocationException e) { Debug.Log(e.InnerException); }
         }
 
         public void Invoke(string methodName, float time)
