@@ -48,7 +48,7 @@ for (int frame = 0; frame < 100 && SceneManager.GetActiveScene().name != "main_m
     if (choice != null && choice.flag != null)
     {
         ShowTexts();
-        var click = new PointerEventData(EventSystem.current) { pointerId = -1 };
+        var click = new PointerEventData();
         choice.OnPointerClick(click);
         ShowTexts();
         GameObject.Find("acceptbutton").GetComponent<Button>().OnPointerClick(click);

@@ -30,7 +30,7 @@ public abstract class GameTest : IDisposable
         Directory.Delete(dataPath, true);
     }
 
-    protected static readonly PointerEventData Left = new PointerEventData(null) { pointerId = -1 };
+    protected static readonly PointerEventData Left = new PointerEventData();
 
     protected static void Frames(int count = 1, float deltaTime = 0.02f)
     {

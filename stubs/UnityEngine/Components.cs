@@ -111,8 +111,6 @@ namespace UnityEngine.EventSystems
     {
         /// <summary>-1 is the left mouse button, -2 the right.</summary>
         public int pointerId = -1;
-
-        public PointerEventData(EventSystem eventSystem) { }
     }
 
     public class EventSystem : MonoBehaviour
