@@ -39,9 +39,9 @@ public class VidPlayerScr : MonoBehaviour {
 
     void Update()
     {
-        // startPlay stops the object being destroyed before playback starts. isPlaying can still
-        // be false for the first frames while the clip prepares.
-        if (!playerV.isPlaying && startPlay)
+        // startPlay stops the object being destroyed before playback starts, and isPrepared while
+        // the clip still prepares, when isPlaying is false.
+        if (!playerV.isPlaying && playerV.isPrepared && startPlay)
         {
             Destroy(gameObject);
         }

@@ -151,12 +151,16 @@ namespace UnityEngine.Video
     {
         readonly Dictionary<ushort, float> audioVolumes = new Dictionary<ushort, float>();
         double startedAt = -1;
+        int playFrame;
 
         public VideoClip clip;
 
-        public bool isPlaying { get { return clip != null && startedAt >= 0 && EngineHost.now - startedAt < clip.length; } }
+        /// <summary>Preparing the clip takes the first whole frame after Play(); it stays prepared after the end.</summary>
+        public bool isPrepared { get { return clip != null && startedAt >= 0 && EngineHost.frames > playFrame + 1; } }
 
-        public void Play() { startedAt = EngineHost.now; }
+        public bool isPlaying { get { return isPrepared && EngineHost.now - startedAt < clip.length; } }
+
+        public void Play() { startedAt = EngineHost.now; playFrame = EngineHost.frames; }
 
         public void SetDirectAudioVolume(ushort trackIndex, float volume) { audioVolumes[trackIndex] = volume; }
 

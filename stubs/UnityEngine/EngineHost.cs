@@ -22,6 +22,7 @@ namespace UnityEngine
         internal static Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
         internal static double now;
         internal static float delta;
+        internal static int frames;
         internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         internal static HashSet<int> buttonsDown = new HashSet<int>();
         internal static string sceneToLoad;
@@ -37,6 +38,7 @@ namespace UnityEngine
             buttonsDown.Clear();
             now = 0;
             delta = 0;
+            frames = 0;
             sceneToLoad = null;
             SceneManager.Reset();
             Application.persistentDataPath = persistentDataPath;
@@ -70,6 +72,7 @@ namespace UnityEngine
         {
             now += deltaTime;
             delta = deltaTime;
+            frames++;
             if (sceneToLoad != null) LoadPendingScene();
             for (bool again = true; again;)
             {
