@@ -35,12 +35,12 @@ public class SetTxt{
         {
             string tmpTx = "";
             TextAsset tmpTxtObject = Resources.Load<TextAsset>("txt/" + GameData.language + "/" + txtFile);
-            string[] txtFileNames = tmpTxtObject.ToString().Split('\n');
+            string[] txtFileNames = tmpTxtObject.ToString().TrimEnd('\n').Split('\n');
             for (int i = 0; i < txtFileNames.Length; i++)
             {
-                // Every line but the last two gets a newline. The last two are joined with none,
-                // so "a\nb\n" yields "ab".
-                if (i < txtFileNames.Length - 2)
+                // Every line but the last gets a newline. Line breaks at the end of the file are trimmed
+                // first, so "a\nb\n" and "a\nb" both yield "a\nb".
+                if (i < txtFileNames.Length - 1)
                 {
                     tmpTx += txtFileNames[i] + "\n";
                 }

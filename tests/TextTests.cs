@@ -49,5 +49,7 @@ public class TextTests : GameTest
         Assert.Equal("mising line()", SetTxt.GetTextFromLine("curlang", 9));
         Assert.Equal("missing file(nothing)", SetTxt.GetTextFromLine("nothing", 0));
         Assert.Equal("missing filenothing", SetTxt.GetTextFull("nothing"));
+        System.IO.File.WriteAllText(System.AppContext.BaseDirectory + "Resources/txt/eng/no_end.txt", "a\nb\nc");
+        Assert.Equal("a\nb\nc", SetTxt.GetTextFull("no_end"));
     }
 }
