@@ -38,8 +38,8 @@ public class SetTxt{
             string[] txtFileNames = tmpTxtObject.ToString().TrimEnd('\n').Split('\n');
             for (int i = 0; i < txtFileNames.Length; i++)
             {
-                // Every line but the last gets a newline. Line breaks at the end of the file are trimmed
-                // first, so "a\nb\n" and "a\nb" both yield "a\nb".
+                // Every line but the last gets a newline. Line breaks at the end of the file are
+                // trimmed first, so "a\nb\n" and "a\nb" both yield "a\nb".
                 if (i < txtFileNames.Length - 1)
                 {
                     tmpTx += txtFileNames[i] + "\n";
