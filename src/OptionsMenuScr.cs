@@ -21,15 +21,16 @@ public class OptionsMenuScr : MonoBehaviour
     }
 
     /// <summary>
-    /// Listeners are added on every enable and never removed, so each reopening adds another call
-    /// per click.
+    /// Listeners are added on every enable, so the ones from an earlier opening are removed first.
     /// </summary>
     private void OnEnable()
     {
+        GameObject.Find("display_button").GetComponent<Button>().onClick.RemoveListener(DisplaySettings);
         GameObject.Find("display_button").GetComponent<Button>().onClick.AddListener(DisplaySettings);
 
         refreshTxt();
 
+        exitB.onClick.RemoveListener(SaveAndExit);
         exitB.onClick.AddListener(SaveAndExit);
     }
 

@@ -39,11 +39,12 @@ public class VideoOptionsScr : MonoBehaviour
         SetResTxt(0);
         // Takes a snapshot of the current screen so the popup can undo an applied change.
         GetCurrentScreenPar();
-        // Listeners are added on every enable, so reopening the panel adds more calls to each
-        // click.
+        // Listeners are added on every enable, so the one from an earlier opening is removed first.
+        apply.GetComponent<Button>().onClick.RemoveListener(ApllyVideoSettings);
         apply.GetComponent<Button>().onClick.AddListener(ApllyVideoSettings);
         apply.transform.GetChild(0).gameObject.GetComponent<Text>().text = SetTxt.GetTextFromLine("video_options",2);
 
+        back.GetComponent<Button>().onClick.RemoveListener(BackFunction);
         back.GetComponent<Button>().onClick.AddListener(BackFunction);
         back.transform.GetChild(0).gameObject.GetComponent<Text>().text = SetTxt.GetTextFromLine("video_options", 3);
 

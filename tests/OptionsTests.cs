@@ -159,6 +159,9 @@ public class OptionsTests : GameTest
         video.back.GetComponent<Button>().OnPointerClick(Left);
         Assert.True(previous.activeSelf);
         Assert.False(video.gameObject.activeSelf);
+        video.gameObject.SetActive(true);
+        video.apply.GetComponent<Button>().OnPointerClick(Left);
+        Assert.Single(Object.FindObjectsOfType<VideoPopWindow>());
     }
 
     [Fact]
