@@ -77,8 +77,8 @@ public class VideoOptionsScr : MonoBehaviour
 
     public void CreatePopWindow()
     {
-        // The snapshot is retaken here, after SetResolution; the window may not have resized yet
-        // in this frame.
+        // The snapshot is retaken here, after SetResolution, which takes effect only when the frame
+        // ends, so it still holds the screen from before the change.
         GetCurrentScreenPar();
         Instantiate(popWindow);
 
