@@ -53,9 +53,9 @@ public class ComputerOneAScr : MonoBehaviour {
     public void SetLetters()
     {
         lineC = displayTxtRolling.cachedTextGenerator.lineCount;
-        // At 12 lines the first line is dropped. The line count comes from the previous layout, so
-        // it can lag one frame behind.
-        if (lineC == 12)
+        // At 12 lines or more the first line is dropped. The line count comes from the previous
+        // layout, so it can lag one frame behind; a count past 12 is trimmed again on the next step.
+        if (lineC >= 12)
         {
             curTxt = displayTxtRolling.text.ToString().Split('\n');
             displayTxtRolling.text = "";
@@ -67,7 +67,7 @@ public class ComputerOneAScr : MonoBehaviour {
                     displayTxtRolling.text += "\n";
                 }
             }
-            lineC--;
+            lineC = 11;
         }
         displayTxtRolling.text += tmpS[lC];
         lC++;

@@ -65,7 +65,7 @@ public class DirectArrow : MonoBehaviour, IPointerClickHandler, IPointerEnterHan
             // Canvases other than the two named here are removed on every move.
             if (c.name != "main_canvas" && c.name != "solidcanvas")
             {
-                Destroy(GameObject.Find(c.name));
+                Destroy(c.gameObject);
             }
         }
     }

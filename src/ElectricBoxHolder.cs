@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 /// Drop target for a wiring piece; hovering records this object's name so a released piece can test
 /// whether it landed here.
 /// </summary>
-public class ElectricBoxHolder : MonoBehaviour, IPointerEnterHandler
+public class ElectricBoxHolder : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 {
     public ElectricBoxTwo electricBox;
 
@@ -19,5 +19,10 @@ public class ElectricBoxHolder : MonoBehaviour, IPointerEnterHandler
     public void OnPointerEnter(PointerEventData eventData)
     {
         electricBox.curSelecting = this.gameObject.name;
+    }
+
+    public void OnPointerExit(PointerEventData eventData)
+    {
+        electricBox.curSelecting = "";
     }
 }

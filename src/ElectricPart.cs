@@ -47,8 +47,8 @@ public class ElectricPart : MonoBehaviour, IDragHandler, IEndDragHandler, IPoint
         //snap
         if (dragT == true)
         {
-            // curSelecting keeps the last hovered holder, so releasing over empty space still
-            // counts as that holder.
+            // curSelecting names the holder under the pointer; a holder clears it when the
+            // pointer leaves, so releasing over empty space matches no holder.
             if (targetHolder == mScript.curSelecting && rot == passRot)
             {
                 Debug.Log("pass");

@@ -20,8 +20,9 @@ public class SceneObjectTakeAble : MonoBehaviour, IPointerClickHandler, IPointer
 
     void OnEnable()
     {
-        // Objects at local y of exactly 0 are nudged one unit along -z.
-        if (transform.localPosition.y == 0)
+        // Objects at local y of exactly 0 are nudged one unit along -z, once: a nudged object is no
+        // longer at z 0.
+        if (transform.localPosition.y == 0 && transform.localPosition.z == 0)
         {
             transform.localPosition += new Vector3(0, 0, -1);
         }

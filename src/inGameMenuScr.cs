@@ -37,11 +37,9 @@ public class inGameMenuScr : MonoBehaviour
     {
         string info = "!!!";
 
-        // When the first save fails the save is tried a second time; "!!!" is shown only if that
-        // one succeeds.
         if (SaveGameData.TrySaveGamne())
             info = SetTxt.GetTextFromLine("ingamemenu", 4);
-        else if (!SaveGameData.TrySaveGamne())
+        else
             info = SetTxt.GetTextFromLine("ingamemenu", 5);
 
         
@@ -79,7 +77,7 @@ public class inGameMenuScr : MonoBehaviour
 
             quitToMenu();
         }
-        else if (!SaveGameData.TrySaveGamne())
+        else
         {
             info = SetTxt.GetTextFromLine("ingamemenu", 5);
             g.SendMessage("Display", info);
