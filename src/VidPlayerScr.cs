@@ -39,8 +39,8 @@ public class VidPlayerScr : MonoBehaviour {
 
     void Update()
     {
-        // startPlay stops the object being destroyed before playback starts, and isPrepared while
-        // the clip still prepares, when isPlaying is false.
+        // startPlay keeps the object until PlayClip has run, and isPrepared keeps it while the clip
+        // still prepares and isPlaying is false.
         if (!playerV.isPlaying && playerV.isPrepared && startPlay)
         {
             Destroy(gameObject);
